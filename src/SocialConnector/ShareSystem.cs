@@ -1,0 +1,22 @@
+using System.Collections;
+using UnityEngine;
+
+namespace SocialConnector
+{
+	public class ShareSystem : MonoBehaviour
+	{
+		public void OnPushShare()
+		{
+			StartCoroutine(Share());
+		}
+
+		private IEnumerator Share()
+		{
+			yield return new WaitForEndOfFrame();
+			string text = "シェアする内容";
+			string uRL = "http://google.com/";
+			string imageURL = Application.persistentDataPath + "/screenShot.png";
+			global::SocialConnector.SocialConnector.Share(text, uRL, imageURL);
+		}
+	}
+}
