@@ -580,17 +580,17 @@ public class GameManager : MonoBehaviour {
         return isNowAdfuri3;
     }
 
-    public void setNowAdfuri1(bool isAdfuri1)
+    public void setNowAdfuri1(bool tar)
     {
-        isNowAdfuri = isAdfuri1;
+        isNowAdfuri = tar;
     }
-    public void setNowAdfuri2(bool isAdfuri2)
+    public void setNowAdfuri2(bool tar)
     {
-        isNowAdfuri2 = isAdfuri2;
+        isNowAdfuri2 = tar;
     }
-    public void setNowAdfuri3(bool isAdfuri3)
+    public void setNowAdfuri3(bool tar)
     {
-        isNowAdfuri3 = isAdfuri3;
+        isNowAdfuri3 = tar;
     }
 
 
@@ -1217,8 +1217,7 @@ public class GameManager : MonoBehaviour {
 					}
 					else
 					{
-						adMovieNativeUtil.hideMovieNativeAdView();
-						adMovieNativeUtil.loadMovieNativeAdView();
+						setAdfuriNativeMovie(panelObj);
 					}
    					
 				}
@@ -1849,7 +1848,7 @@ public class GameManager : MonoBehaviour {
     {
         isNextStage = true;
      	isFloor06 = true;
-        fadeInModule(FloorPanel06, 5);
+        fadeInModule(FloorPanel06, 6);
 	}
 
     //カーペット
@@ -2976,6 +2975,7 @@ public void Btn_R05_Cabinet00_00()
 			if(btnRLCount > btnRLPatarn.Length-1)
 			{
 				btnRLCount = 0;
+				isRLPatarn = true;
 			}
 			return false;
 		}

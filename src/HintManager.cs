@@ -19,13 +19,13 @@ public class HintManager : MonoBehaviour
 	};
 
 	/// <summary>
-	/// English hints shown on any other system language. This array is shorter than the Japanese
-	/// one, so the same hintCt can point at different steps in each language.
+	/// English hints shown on any other system language; entry N is the hint for step N, as in
+	/// HintArray.
 	/// </summary>
-	private string[] HintEnArray = new string[21]
+	private string[] HintEnArray = new string[23]
 	{
 		"Let's see if anything can be used.", "Let's look for a fire in the poker.", "Let's take a closer look at the box and ski.", "If you use coins for a jukebox, let's see the color and numbers of the dart's arrows that are stuck.", "If you use the keys of the bathroom, let's look for something that can be used.", "Let's look for a place to open with a driver.", "Let's give the oranges to the dog.", "If you use coins for a jukebox, let's see the pattern of the carpet.", "After inserting the batteries in the remote control, let's look for places to use.", "If you use the keys of the kitchen, let's see the spoon on the table.",
-		"Let's dissolve soap in water.", "If you use the knob in the oven, let's see the cookie recipe.", "Lay out the cookies on the dish and see the mirror tiles.", "Let's give the oranges to the dog.", "If you use windmill feathers, let's send wind at bellows.", "Let's search for cards in and around.", "Let's put a fire at the match with the fireplace, let's send the wind at bellows.", "Let's put the stew in the dish with your bowl in the pot.", "Let's put the stew on the table.", "\"SLEET\" when you read the alphabet of the bedroom shelf in the order of the bath arrows. \nSince the top and bottom of the snowman are upside down, you can see numbers when turned upside down.",
+		"Let's dissolve soap in water.", "If you use the knob in the oven, let's see the cookie recipe.", "Lay out the cookies on the dish and see the mirror tiles.", "Let's give the oranges to the dog.", "If you use the keys of the bedroom, let's press the buttons of the painting. Let's look at the cheese.", "Let's give the oranges to the dog.", "If you use windmill feathers, let's send wind at bellows.", "Let's search for cards in and around.", "Let's put a fire at the match with the fireplace, let's send the wind at bellows.", "Let's put the stew in the dish with your bowl in the pot.", "Let's put the stew on the table.", "\"SLEET\" when you read the alphabet of the bedroom shelf in the order of the bath arrows. \nSince the top and bottom of the snowman are upside down, you can see numbers when turned upside down.",
 		"Let's escape with keys."
 	};
 
