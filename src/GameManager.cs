@@ -1390,8 +1390,7 @@ public class GameManager : MonoBehaviour {
 		       
 		     // Entering the bathroom floor hides the room at roomObjects[1] and clears both
 		     // earlier zoom panels. fadeInObj01 becomes the floor panel, so zoomDown in the NORMAL
-		     // state can fade it back out. fadeInObj02 must have been set by an earlier level-2
-		     // zoom, or this line fails on null.
+		     // state can fade it back out. fadeInObj02 is hidden only if a level-2 zoom set it.
 		     case 4:
 		     	UnityEngine.Debug.Log("3");
 		     	roomObjects[1].SetActive(false);
@@ -1403,9 +1402,12 @@ public class GameManager : MonoBehaviour {
 		        nowZoomState = zoomState.NORMAL;
 		        visibleBtn();
 
+		        if (fadeInObj02 != null)
+		        {
 		        fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
 				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
 				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+		        }
 		        break;
 		        
 		        case 5:
@@ -1419,9 +1421,12 @@ public class GameManager : MonoBehaviour {
 		        visibleBtn();
 
 
+		        if (fadeInObj02 != null)
+		        {
 		        fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
 				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
 				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+		        }
 		        break;
 		     
 		     case 6:
@@ -1434,9 +1439,12 @@ public class GameManager : MonoBehaviour {
 		        nowZoomState = zoomState.NORMAL;
 		        visibleBtn();
 
+		        if (fadeInObj02 != null)
+		        {
 		        fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
 				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
 				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+		        }
 		        break;
 		        
 		        // Case 7 swaps the level-1 panel for its solved or opened version. The old panel
@@ -1737,15 +1745,15 @@ public class GameManager : MonoBehaviour {
 		{
 			if(isFloor06)
 			{
-				tarFadeInObj = floor06Zoom00[zoomNum];
+				tarFadeInObj = floor06Zoom01[zoomNum];
 			}
 			else if(isFloor04)
 			{
-				tarFadeInObj = floor04Zoom00[zoomNum];
+				tarFadeInObj = floor04Zoom01[zoomNum];
 			}
 			else 
 			{
-				tarFadeInObj = floor05Zoom00[zoomNum];
+				tarFadeInObj = floor05Zoom01[zoomNum];
 			}
 		}
 		else

@@ -52,10 +52,12 @@ public class JobTests : Play
 	{
 		Boot(saved: new[] { "isBathroom=1", "isBedroom=1" });
 
-		Tap("GameManager turnR", "GameManager Btn_R01_BathroomDoor00_00", "GameManager Btn_R01_BathroomDoor");
+		Assert.DoesNotContain("exception", Tap("GameManager turnR", "GameManager Btn_R01_BathroomDoor00_00", "GameManager Btn_R01_BathroomDoor"));
 		Assert.Equal(1f, Alpha("FloorPanel04"));
 		Assert.False(Find("Room01").activeSelf);
-		Tap("GameManager zoomDown");
+		Tap("GameManager pushZoom00Btn 0", "GameManager pushZoom01Btn 0");
+		Assert.Equal(1f, Alpha("floor04Zoom01[0]"));
+		Tap("GameManager zoomDown", "GameManager zoomDown", "GameManager zoomDown");
 		Assert.Equal(0f, Alpha("FloorPanel04"));
 		Assert.True(Find("Room01").activeSelf && Find("turnLBtn").activeSelf);
 
