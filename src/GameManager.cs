@@ -580,17 +580,17 @@ public class GameManager : MonoBehaviour {
         return isNowAdfuri3;
     }
 
-    public void setNowAdfuri1(bool tar)
+    public void setNowAdfuri1(bool isAdfuri1)
     {
-        isNowAdfuri = tar;
+        isNowAdfuri = isAdfuri1;
     }
-    public void setNowAdfuri2(bool tar)
+    public void setNowAdfuri2(bool isAdfuri2)
     {
-        isNowAdfuri2 = tar;
+        isNowAdfuri2 = isAdfuri2;
     }
-    public void setNowAdfuri3(bool tar)
+    public void setNowAdfuri3(bool isAdfuri3)
     {
-        isNowAdfuri3 = tar;
+        isNowAdfuri3 = isAdfuri3;
     }
 
 

@@ -95,7 +95,7 @@ public class ItemManager : MonoBehaviour
 		gameManager = GameObj.GetComponent<GameManager>();
 		for (int i = 0; i < ItemListButton.Length; i++)
 		{
-			ItemListButton[i].SetActive(value: false);
+			ItemListButton[i].SetActive(false);
 		}
 		for (int j = 0; j < strItemNum.Length; j++)
 		{
@@ -189,7 +189,7 @@ public class ItemManager : MonoBehaviour
 				{
 					Resources.UnloadUnusedAssets();
 					StateBtn[i] = btnState.NO_SELECT;
-					ItemListButton[i].SetActive(value: true);
+					ItemListButton[i].SetActive(true);
 					ItemListButton[i].GetComponent<Image>().sprite = ItemSprite[j];
 					ItemListButton[i].GetComponent<Image>().color = new Color(255f, 255f, 255f, 0.4f);
 					PlayerPrefs.SetString(strItemNum[i], targetStr);
@@ -206,24 +206,24 @@ public class ItemManager : MonoBehaviour
 	/// </summary>
 	public void visibleItemPanel(string targetStr)
 	{
-		ItemPanel.SetActive(value: true);
-		itemBackPanel.SetActive(value: true);
+		ItemPanel.SetActive(true);
+		itemBackPanel.SetActive(true);
 		if (gameManager.getNowAdfuri())
 		{
 			itemAdfuri1 = true;
-			gameManager.setNowAdfuri1(tar: false);
+			gameManager.setNowAdfuri1(false);
 			AdfurikunUtility.instance.hideCustomSizeAd(gameManager.getAd1());
 		}
 		if (gameManager.getNowAdfuri2())
 		{
 			itemAdfuri2 = true;
-			gameManager.setNowAdfuri2(tar: false);
+			gameManager.setNowAdfuri2(false);
 			AdfurikunUtility.instance.hideCustomSizeAd(gameManager.getAd2());
 		}
 		if (gameManager.getNowAdfuri3())
 		{
 			itemAdfuri3 = true;
-			gameManager.setNowAdfuri3(tar: false);
+			gameManager.setNowAdfuri3(false);
 			AdfurikunUtility.instance.hideCustomSizeAd(gameManager.getAd3());
 		}
 		// Only the first panel whose name matches is activated. The message key is the sprite
@@ -234,9 +234,9 @@ public class ItemManager : MonoBehaviour
 			{
 				continue;
 			}
-			ItemTargetPanel[i].SetActive(value: true);
+			ItemTargetPanel[i].SetActive(true);
 			selectItemPanel = ItemTargetPanel[i];
-			TextBox.SetActive(value: true);
+			TextBox.SetActive(true);
 			switch (targetStr)
 			{
 			case "Item_Box_01":
@@ -403,30 +403,30 @@ public class ItemManager : MonoBehaviour
 		if (itemAdfuri1)
 		{
 			itemAdfuri1 = false;
-			gameManager.setNowAdfuri1(tar: true);
+			gameManager.setNowAdfuri1(true);
 			AdfurikunUtility.instance.showCustomSizeAd(gameManager.getAd1());
 		}
 		if (itemAdfuri2)
 		{
 			itemAdfuri2 = false;
-			gameManager.setNowAdfuri2(tar: true);
+			gameManager.setNowAdfuri2(true);
 			AdfurikunUtility.instance.showCustomSizeAd(gameManager.getAd2());
 		}
 		if (itemAdfuri3)
 		{
 			itemAdfuri3 = false;
-			gameManager.setNowAdfuri3(tar: true);
+			gameManager.setNowAdfuri3(true);
 			AdfurikunUtility.instance.showCustomSizeAd(gameManager.getAd3());
 		}
 		ItemImagePanel.GetComponent<Image>().sprite = null;
-		ItemPanel.SetActive(value: false);
-		itemBackPanel.SetActive(value: false);
+		ItemPanel.SetActive(false);
+		itemBackPanel.SetActive(false);
 		Text.GetComponent<Text>().text = string.Empty;
-		TextBox.SetActive(value: false);
+		TextBox.SetActive(false);
 		selectItemPanel = null;
 		for (int i = 0; i < ItemTargetPanel.Length; i++)
 		{
-			ItemTargetPanel[i].SetActive(value: false);
+			ItemTargetPanel[i].SetActive(false);
 		}
 		for (int j = 0; j < ItemListButton.Length; j++)
 		{
@@ -448,7 +448,7 @@ public class ItemManager : MonoBehaviour
 			{
 				continue;
 			}
-			ItemListButton[i].SetActive(value: false);
+			ItemListButton[i].SetActive(false);
 			ItemListButton[i].GetComponent<Image>().sprite = null;
 			ItemListButton[i].GetComponent<Image>().color = new Color(255f, 255f, 255f, 0.4f);
 			if (i == (int)selectBtnNum)

@@ -114,11 +114,11 @@ public class Moviepop : MonoBehaviour
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying:
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.NotPrepared:
 			AdMobManager.Instance.showInterstitial();
-			hintCanvas.SetActive(value: true);
+			hintCanvas.SetActive(true);
 			HintText.GetComponent<Text>().text = hintManager.getHintText();
 			break;
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose:
-			hintCanvas.SetActive(value: true);
+			hintCanvas.SetActive(true);
 			HintText.GetComponent<Text>().text = hintManager.getHintText();
 			break;
 		}

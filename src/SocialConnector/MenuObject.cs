@@ -37,11 +37,11 @@ namespace SocialConnector
 		public void closeVolCanvas()
 		{
 			SoundManager.Instance.PlayDecisionAudio();
-			volumeCanvas.SetActive(value: false);
+			volumeCanvas.SetActive(false);
 			// The flag is checked before showing the ad, so it never shows twice.
 			if (!gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: true);
+				gameManager.setNowAdfuri3(true);
 				gameManager.showHintNative();
 			}
 		}
@@ -50,20 +50,20 @@ namespace SocialConnector
 		{
 			if (gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: false);
+				gameManager.setNowAdfuri3(false);
 				gameManager.closeAdfuriMovie();
 			}
 			SoundManager.Instance.PlayDecisionAudio();
-			volumeCanvas.SetActive(value: true);
+			volumeCanvas.SetActive(true);
 		}
 
 		public void closeBtn()
 		{
 			SoundManager.Instance.PlayDecisionAudio();
-			menuCanvas.SetActive(value: false);
+			menuCanvas.SetActive(false);
 			if (gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: false);
+				gameManager.setNowAdfuri3(false);
 				gameManager.closeAdfuriMovie();
 			}
 		}
@@ -73,10 +73,10 @@ namespace SocialConnector
 			SoundManager.Instance.PlayDecisionAudio();
 			if (gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: false);
+				gameManager.setNowAdfuri3(false);
 				gameManager.closeAdfuriMovie();
 			}
-			HintConfirm.SetActive(value: true);
+			HintConfirm.SetActive(true);
 		}
 
 		public void hintCloseBtn()
@@ -85,7 +85,7 @@ namespace SocialConnector
 			// is in progress.
 			PlayerPrefs.SetInt("isHint", 0);
 			SoundManager.Instance.PlayDecisionAudio();
-			hintCanvas.SetActive(value: false);
+			hintCanvas.SetActive(false);
 			AdMobManager.Instance.RequestBanner();
 		}
 
@@ -93,7 +93,7 @@ namespace SocialConnector
 		{
 			if (gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: false);
+				gameManager.setNowAdfuri3(false);
 				gameManager.closeAdfuriMovie();
 			}
 			SoundManager.Instance.PlayDecisionAudio();
@@ -106,7 +106,7 @@ namespace SocialConnector
 		{
 			if (gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: false);
+				gameManager.setNowAdfuri3(false);
 				gameManager.closeAdfuriMovie();
 			}
 			SoundManager.Instance.PlayDecisionAudio();
@@ -147,13 +147,13 @@ namespace SocialConnector
 		public void HintYesBtn()
 		{
 			PlayerPrefs.SetInt("isHint", 1);
-			HintConfirm.SetActive(value: false);
+			HintConfirm.SetActive(false);
 			// In the macOS editor the ad is skipped and the hint is shown at once. On devices the
 			// banner is hidden and a rewarded video is played, and the video callback shows the
 			// hint.
 			if (Application.platform == RuntimePlatform.OSXEditor)
 			{
-				hintCanvas.SetActive(value: true);
+				hintCanvas.SetActive(true);
 				HintText.GetComponent<Text>().text = hintManager.getHintText();
 			}
 			else
@@ -165,10 +165,10 @@ namespace SocialConnector
 
 		public void HintNoBtn()
 		{
-			HintConfirm.SetActive(value: false);
+			HintConfirm.SetActive(false);
 			if (!gameManager.getNowAdfuri3())
 			{
-				gameManager.setNowAdfuri3(tar: true);
+				gameManager.setNowAdfuri3(true);
 				gameManager.showHintNative();
 			}
 		}
