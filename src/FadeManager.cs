@@ -31,7 +31,7 @@ public class FadeManager : MonoBehaviour
 
 	private void Awake()
 	{
-		Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	/// <summary>

@@ -13,6 +13,6 @@ public class Gizmo : MonoBehaviour
 	private void OnDrawGizmos()
 	{
 		Gizmos.color = gizmoColor;
-		Gizmos.DrawWireSphere(base.transform.position, gizmoSize);
+		Gizmos.DrawWireSphere(transform.position, gizmoSize);
 	}
 }

@@ -49,7 +49,7 @@ public class ItemManager : MonoBehaviour
 	/// Holds one state per slot; its length must equal ItemListButton.Length and strItemNum.Length,
 	/// which is 5.
 	/// </summary>
-	private ItemManager.btnState[] StateBtn = new ItemManager.btnState[5];
+	private btnState[] StateBtn = new btnState[5];
 
 	private bool isFadeIn;
 
@@ -57,19 +57,19 @@ public class ItemManager : MonoBehaviour
 
 	private float fadeSpeed = 0.01f;
 
-	private ItemManager.selectBtn selectBtnNum = ItemManager.selectBtn.noBtn;
+	private selectBtn selectBtnNum = selectBtn.noBtn;
 
 	/// <summary>
 	/// Maps a slot index to its enum value. Index 5 maps to noBtn.
 	/// </summary>
-	private ItemManager.selectBtn[] setBtnNum = new ItemManager.selectBtn[6]
+	private selectBtn[] setBtnNum = new selectBtn[6]
 	{
-		ItemManager.selectBtn.btn00,
-		ItemManager.selectBtn.btn01,
-		ItemManager.selectBtn.btn02,
-		ItemManager.selectBtn.btn03,
-		ItemManager.selectBtn.btn04,
-		ItemManager.selectBtn.noBtn
+		selectBtn.btn00,
+		selectBtn.btn01,
+		selectBtn.btn02,
+		selectBtn.btn03,
+		selectBtn.btn04,
+		selectBtn.noBtn
 	};
 
 	private string selectSpriteName = string.Empty;

@@ -141,7 +141,7 @@ namespace SocialConnector
 			string text = "脱出ゲーム Snow Lodge Android版 https://goo.gl/FQgL1d iOS版 https://goo.gl/Smw7ur";
 			string url = string.Empty;
 			string texture_url = string.Empty;
-			global::SocialConnector.SocialConnector.Share(text, url, texture_url);
+			SocialConnector.Share(text, url, texture_url);
 		}
 
 		public void HintYesBtn()

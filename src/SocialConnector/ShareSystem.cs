@@ -16,7 +16,7 @@ namespace SocialConnector
 			string text = "シェアする内容";
 			string uRL = "http://google.com/";
 			string imageURL = Application.persistentDataPath + "/screenShot.png";
-			global::SocialConnector.SocialConnector.Share(text, uRL, imageURL);
+			SocialConnector.Share(text, uRL, imageURL);
 		}
 	}
 }
