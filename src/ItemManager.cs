@@ -499,16 +499,14 @@ public class ItemManager : MonoBehaviour
 	/// </summary>
 	private Sprite getSprite(string tarSpriteName)
 	{
-		Sprite result = null;
 		for (int i = 0; i < ItemSprite.Length; i++)
 		{
 			if (ItemSprite[i].name == tarSpriteName)
 			{
-				result = ItemSprite[i];
-				break;
+				return ItemSprite[i];
 			}
 		}
-		return result;
+		return null;
 	}
 
 	public string getSelectItemName()

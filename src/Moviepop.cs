@@ -57,9 +57,7 @@ public class Moviepop : MonoBehaviour
 		if (!initialized)
 		{
 			initialized = true;
-			GameObject gameObject = GameObject.Find("AdfurikunMovieRewardUtility");
-			AdfurikunMovieRewardUtility component = gameObject.GetComponent<AdfurikunMovieRewardUtility>();
-			component.setMovieRewardSrcObject(base.gameObject);
+			GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>().setMovieRewardSrcObject(gameObject);
 		}
 		// QUIT_WAIT moves to QUIT and then to END over two frames. END is what getMovieEnd
 		// reports.
@@ -89,9 +87,7 @@ public class Moviepop : MonoBehaviour
 
 	public void PushAdsense()
 	{
-		GameObject gameObject = GameObject.Find("AdfurikunMovieRewardUtility");
-		AdfurikunMovieRewardUtility component = gameObject.GetComponent<AdfurikunMovieRewardUtility>();
-		component.playMovieReward();
+		GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>().playMovieReward();
 	}
 
 	/// <summary>

@@ -32,21 +32,11 @@ public class MysteryManager : MonoBehaviour
 	/// </summary>
 	public bool isZoom_Door_00(string itemName)
 	{
-		bool result = false;
-		if (itemName == "Item_DoorKey_00")
-		{
-			result = true;
-		}
-		return result;
+		return itemName == "Item_DoorKey_00";
 	}
 
 	public bool isZoom_Machine_00_Shine(string itemName)
 	{
-		bool result = false;
-		if (itemName == "Item_Mugcup_01")
-		{
-			result = true;
-		}
-		return result;
+		return itemName == "Item_Mugcup_01";
 	}
 }

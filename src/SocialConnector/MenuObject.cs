@@ -30,8 +30,8 @@ namespace SocialConnector
 		private void Start()
 		{
 			gameManager = GameObj.GetComponent<GameManager>();
-			// The loaded array is not used; the call only pulls the Images resources into memory.
-			Object[] array = Resources.LoadAll("Images", typeof(GameObject));
+			// What it returns is not used; the call only pulls the Images resources into memory.
+			Resources.LoadAll("Images", typeof(GameObject));
 		}
 
 		public void closeVolCanvas()
