@@ -520,17 +520,17 @@ public class ItemManager : MonoBehaviour
 	/// </summary>
 	private bool checkArrayNum(int[] checkTarArray, int[] checkAnsArray)
 	{
-		int num = 0;
-		bool result = true;
-		foreach (int num2 in checkTarArray)
+		int intCt = 0;
+		bool isOkCt = true;
+		foreach (int intTarCt in checkTarArray)
 		{
-			if (num2 != checkAnsArray[num])
+			if (intTarCt != checkAnsArray[intCt])
 			{
-				result = false;
+				isOkCt = false;
 			}
-			num++;
+			intCt++;
 		}
-		return result;
+		return isOkCt;
 	}
 
 	/// <summary>

@@ -96,10 +96,10 @@ public class Moviepop : MonoBehaviour
 	/// </summary>
 	private void MovieRewardCallback(ArrayList vars)
 	{
-		int num = (int)vars[0];
+		int status = (int)vars[0];
 		string appId = (string)vars[1];
 		string text = (string)vars[2];
-		switch ((AdfurikunMovieRewardUtility.ADF_MovieStatus)num)
+		switch ((AdfurikunMovieRewardUtility.ADF_MovieStatus)status)
 		{
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.StartPlaying:
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.PrepareSuccess:

@@ -14,9 +14,9 @@ namespace SocialConnector
 		{
 			yield return new WaitForEndOfFrame();
 			string text = "シェアする内容";
-			string uRL = "http://google.com/";
+			string url = "http://google.com/";
 			string imageURL = Application.persistentDataPath + "/screenShot.png";
-			SocialConnector.Share(text, uRL, imageURL);
+			SocialConnector.Share(text, url, imageURL);
 		}
 	}
 }
