@@ -179,7 +179,7 @@ public class ItemManager : MonoBehaviour
 	{
 		for (int i = 0; i < ItemListButton.Length; i++)
 		{
-			if (!(ItemListButton[i].GetComponent<Image>().sprite == null))
+			if (ItemListButton[i].GetComponent<Image>().sprite != null)
 			{
 				continue;
 			}
@@ -230,7 +230,7 @@ public class ItemManager : MonoBehaviour
 		// name.
 		for (int i = 0; i < ItemTargetPanel.Length; i++)
 		{
-			if (!(ItemTargetPanel[i].name == targetStr))
+			if (ItemTargetPanel[i].name != targetStr)
 			{
 				continue;
 			}
@@ -444,7 +444,7 @@ public class ItemManager : MonoBehaviour
 	{
 		for (int i = 0; i < ItemListButton.Length; i++)
 		{
-			if (!(ItemListButton[i].GetComponent<Image>().sprite != null) || !(ItemListButton[i].GetComponent<Image>().sprite.name == targetName))
+			if (ItemListButton[i].GetComponent<Image>().sprite == null || ItemListButton[i].GetComponent<Image>().sprite.name != targetName)
 			{
 				continue;
 			}
