@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on.
+/// The rules that the game's features rest on.
 /// </summary>
 public class RuleTests : Play
 {

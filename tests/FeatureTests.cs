@@ -5,9 +5,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test for each job in shared/JOBS.md, in its order.
+/// One test for each thing that the game offers, from the loading screen to the scene-view marker.
 /// </summary>
-public class JobTests : Play
+public class FeatureTests : Play
 {
 	[Fact]
 	public void LoadingSliderFollowsTheLoadThenGameSceneOpens()
